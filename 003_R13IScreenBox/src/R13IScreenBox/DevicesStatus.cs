@@ -1,0 +1,288 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Management;
+using System.Security.Cryptography;
+using System.Security.Principal;
+using System.IO.Pipes;
+using R13IScreenBox.Properties;
+
+
+using System.Collections.Generic;
+
+namespace R13IScreenBox
+{
+    class DevicesStatus : IDisposable
+    {
+
+        #region 私有成员
+        private NamedPipeServerStream pipeServer;
+        private string pipeName;
+        private EventDelegate notifyEventHandler;
+        private UInt32 eventID;
+        private List<NamedPipeServerStream> serverStreamList;
+        #endregion
+
+        #region 公共成员
+        public enum Devices : int
+        {
+            DeviceAttachment = 0,
+            Wireless = 1,
+            Bluetooth = 2,
+            GPS = 3,
+            WWAN = 4,
+            RadioSwitch = 5,
+            USBPort = 6,
+            FingerPrinter = 7,
+            Lan = 8,
+        }
+
+        public delegate void EventDelegate(UInt32 Event);
+
+        public enum PipeCmd : int
+        {
+            GetDeviceStatus,
+            SetDeviceStatus,
+            AddEvent,
+            RemoveEvent
+        }
+        #endregion
+
+        #region 私有结构
+        private struct PipeCmdStruct
+        {
+            public PipeCmd Command;
+            public byte Argument;
+            public byte Data;
+        }
+
+        #endregion
+
+        #region 事件
+        /// <summary>
+        /// These accessors use a compare-and-swap loop. It retries until no other thread changed
+        /// the delegate between the read and the swap, so concurrent adds and removes are not lost.
+        /// </summary>
+        private event EventDelegate NotifyEvent
+        {
+            add
+            {
+
+                EventDelegate tmp = notifyEventHandler;
+                EventDelegate tmp2;
+                do
+                {
+                    tmp2 = tmp;
+                    EventDelegate tmp3 = (EventDelegate)Delegate.Combine(tmp2, value);
+                    tmp = System.Threading.Interlocked.CompareExchange<EventDelegate>(ref notifyEventHandler, tmp3, tmp2);
+                }
+                while (tmp != tmp2);
+
+            }
+            remove
+            {
+
+                EventDelegate tmp = notifyEventHandler;
+                EventDelegate tmp2;
+                do
+                {
+                    tmp2 = tmp;
+                    EventDelegate tmp3 = (EventDelegate)Delegate.Remove(tmp2, value);
+                    tmp = System.Threading.Interlocked.CompareExchange<EventDelegate>(ref notifyEventHandler, tmp3, tmp2);
+                }
+                while (tmp != tmp2);
+            }
+        }
+        #endregion
+
+        #region 构造函数
+        public DevicesStatus(EventDelegate eventhander)
+        {
+            InitialEvent(eventhander);
+        }
+        #endregion
+
+        #region 私有方法
+        private void InitialEvent(EventDelegate eventhander)
+        {
+            // With a null handler nothing is registered and no pipes are created, so
+            // serverStreamList stays null.
+            if (eventhander != null)
+            {
+                this.NotifyEvent += eventhander;
+                serverStreamList = new List<NamedPipeServerStream>();
+                // The service returns an id that names this client's event pipe. For example, an
+                // id of 3 gives "R13IEvent3".
+                eventID = SendPipeCommand(PipeCmd.AddEvent, 0, 0);
+                pipeName = "R13IEvent" + eventID.ToString();
+                // Twelve server instances share one pipe name (the instance limit -1 means
+                // unlimited), so up to twelve event senders can be connected at once.
+                for (int i = 0; i < 12; i++)
+                {
+                    pipeServer = new NamedPipeServerStream(pipeName, PipeDirection.In, -1, PipeTransmissionMode.Byte,PipeOptions.Asynchronous);
+                    try
+                    {
+                        pipeServer.BeginWaitForConnection(new AsyncCallback(WaitForConnectionCallBack), pipeServer);
+                    }
+                    catch (Exception ex)
+                    { 
+                        
+                    }
+                    serverStreamList.Add(pipeServer);
+                }
+                
+            }
+        }
+       
+        private void WaitForConnectionCallBack(IAsyncResult iar)
+        {
+            try
+            {
+                // Get the pipe 
+                NamedPipeServerStream pipeServer = (NamedPipeServerStream)iar.AsyncState;
+              
+                // End waiting for the connection
+                pipeServer.EndWaitForConnection(iar);
+                byte[] buffer = new byte[4];
+                
+                // Read the incoming message   
+                
+                pipeServer.Read(buffer, 0, buffer.Length);
+                // Convert byte buffer to event code 
+
+                UInt32 eventCode = BitConverter.ToUInt32(buffer, 0);
+
+                // UninitialEvent clears the handler first, so events that arrive during shutdown
+                // are dropped here.
+                if (notifyEventHandler != null)
+                {
+                    notifyEventHandler(eventCode);
+                }
+                serverStreamList.Remove(pipeServer);
+                pipeServer.Close();
+                pipeServer = null;
+ 
+                
+                // Each handled connection is replaced by a fresh listening instance, which keeps
+                // the listener count at twelve.
+                pipeServer = new NamedPipeServerStream(pipeName, PipeDirection.In, -1, PipeTransmissionMode.Byte, PipeOptions.Asynchronous);
+
+                pipeServer.BeginWaitForConnection(new AsyncCallback(WaitForConnectionCallBack), pipeServer);
+                serverStreamList.Add(pipeServer);
+                
+            }
+
+            catch (Exception e)
+            {
+                if (pipeServer != null)
+                {
+                    pipeServer.Dispose();
+                    pipeServer = null;
+                }
+            }
+        }
+        
+        public void UninitialEvent()
+        {
+            notifyEventHandler = null;
+            // Only the low 8 bits of the event id are sent back to unregister it.
+            SendPipeCommand(PipeCmd.RemoveEvent,(byte)eventID,0);
+            try
+            {
+                foreach (NamedPipeServerStream pipestream in serverStreamList)
+                {
+                    pipestream.Dispose();
+                }
+
+            }
+            catch (Exception e)
+            {
+               Settings.Default.testA = e.ToString();
+               
+            }
+            serverStreamList = null;
+
+        }
+       
+
+       
+        
+        /// <summary>
+        /// 发送管道命令
+        /// </summary>
+        /// <param name="pipecmd">命令</param>
+        /// <param name="argu">参数</param>
+        /// <param name="data">数据</param>
+        /// <returns>返回32位整数</returns>
+        private UInt32 SendPipeCommand(PipeCmd pipecmd,byte argu,byte data)
+        {
+
+            PipeCmdStruct cmdStruct;
+            cmdStruct = new PipeCmdStruct();
+            cmdStruct.Command = pipecmd;
+            cmdStruct.Argument = argu;
+            cmdStruct.Data = data;
+            UInt32 Ret = 0;
+            // With default sequential layout the struct is a 4-byte int enum plus two bytes,
+            // padded to 8. The command is therefore 8 bytes, and the reply is read back into the
+            // same 8-byte buffer.
+            int len = Marshal.SizeOf(cmdStruct);
+            byte[] arr = new byte[len];
+            IntPtr i = Marshal.AllocHGlobal(len);
+            Marshal.StructureToPtr(cmdStruct, i, true);
+            Marshal.Copy(i, arr, 0, len);
+            Marshal.FreeHGlobal(i);
+            try
+            {
+                // Every command opens a new connection to the "R13ICommand" pipe and allows only 5
+                // ms to connect. Any failure leaves Ret at 0, so callers cannot tell a failed call
+                // from a real zero reply.
+                NamedPipeClientStream pipe = new NamedPipeClientStream(".", "R13ICommand", PipeDirection.InOut, PipeOptions.None, TokenImpersonationLevel.Impersonation);
+                pipe.Connect(5);
+                pipe.Write(arr, 0, len);
+                pipe.Read(arr, 0, len);
+                pipe.Close();
+                // Only the first 4 reply bytes are used, decoded in machine byte order.
+                Ret = BitConverter.ToUInt32(arr, 0);
+            }
+            catch (Exception ex)
+            { }
+            return Ret;
+        }
+        
+        
+        #endregion
+
+        #region 公共方法
+        /// <summary>
+        /// Argument 0 is the same byte value as Devices.DeviceAttachment, so this sends the same
+        /// command GetDeviceState would send for that device.
+        /// </summary>
+        public UInt32 GetDevicesAttached()
+        {
+            return SendPipeCommand(PipeCmd.GetDeviceStatus, 0, 0);
+        }
+
+        public Boolean GetDeviceState(Devices device)
+        {
+
+            UInt32 value = SendPipeCommand(PipeCmd.GetDeviceStatus, (byte)device, 0);
+
+            // Any nonzero reply means enabled. A failed call returns 0 and so reads as disabled.
+            return Convert.ToBoolean(value);
+        }
+
+        public void SetDeviceState(Devices device, Boolean bEnable)
+        {
+            // The state is sent as 1 for enabled and 0 for disabled, and the reply is ignored.
+            SendPipeCommand(PipeCmd.SetDeviceStatus, (byte)device, Convert.ToByte(bEnable));
+        }
+        #endregion
+
+        #region 实现Idisposable
+        public void Dispose()
+        {
+            this.UninitialEvent();
+        }
+        #endregion
+    }
+}
