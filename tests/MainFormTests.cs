@@ -61,10 +61,18 @@ namespace Tests
             return ui.Call(() => Application.OpenForms.OfType<ScreenBoxPanel>().FirstOrDefault(panel => panel.Visible));
         }
 
+        private static bool WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 100 && !condition(); i++)
+                Thread.Sleep(100);
+            return condition();
+        }
+
         [Fact]
         public void HotkeyEventsStepTheBrightnessAndShowTheLevelBar()
         {
             WMISystemClassTests.UseWmiData("[Win32_BIOS]\nReleaseDate=20190315000000.000000+000\n");
+            WMISystemClass.bErrWindow = false;
             DeviceService service = new DeviceService(new string[0]);
             service.Start();
             try
@@ -72,26 +80,22 @@ namespace Tests
                 using (UiThread ui = new UiThread(() => new MainForm()))
                 {
                     service.SendEvent(MainForm.BrightnessUp);
-                    Thread.Sleep(1000);
+                    Assert.True(WaitFor(() => WMISystemClass.bErrWindow));
                     Assert.Null(VisiblePanel(ui));
 
                     WMISystemClassTests.UseWmiData("[WmiMonitorBrightness]\nCurrentBrightness:uint8=50\n"
                         + "[WmiMonitorBrightnessMethods.InstanceName='ACPI\\PNP0C14\\0_0']\n");
                     service.SendEvent(MainForm.BrightnessUp);
-                    Thread.Sleep(1000);
+                    Assert.True(WaitFor(() => VisiblePanel(ui) != null));
                     Assert.Equal(60, WMISystemClass.GetBrightness());
-                    ScreenBoxPanel panel = VisiblePanel(ui);
-                    Assert.NotNull(panel);
                     Rectangle screen = Screen.PrimaryScreen.Bounds;
-                    Assert.Equal(new Rectangle(screen.Width / 2 - 218, screen.Height - 80, 435, 26), ui.Call(() => panel.Bounds));
+                    Assert.Equal(new Rectangle(screen.Width / 2 - 218, screen.Height - 80, 435, 26), ui.Call(() => VisiblePanel(ui).Bounds));
                     Assert.Equal(60 * 435 / 100, ScreenBoxPanel.iPos);
 
                     service.SendEvent(MainForm.BrightnessDown);
-                    Thread.Sleep(1000);
-                    Assert.Equal(50, WMISystemClass.GetBrightness());
+                    Assert.True(WaitFor(() => WMISystemClass.GetBrightness() == 50));
                     Assert.NotNull(VisiblePanel(ui));
-                    Thread.Sleep(3500);
-                    Assert.Null(VisiblePanel(ui));
+                    Assert.True(WaitFor(() => VisiblePanel(ui) == null));
                 }
             }
             finally

@@ -55,7 +55,9 @@ namespace R13IService
         public void Start()
         {
             running = true;
-            thread = new Thread(Serve);
+            // The pipe is there when Start returns.
+            NamedPipeServerStream pipe = NewCommandPipe();
+            thread = new Thread(() => Serve(pipe));
             thread.Start();
         }
 
@@ -94,9 +96,8 @@ namespace R13IService
             return new NamedPipeServerStream("R13ICommand", PipeDirection.InOut, NamedPipeServerStream.MaxAllowedServerInstances, PipeTransmissionMode.Byte);
         }
 
-        private void Serve()
+        private void Serve(NamedPipeServerStream pipe)
         {
-            NamedPipeServerStream pipe = NewCommandPipe();
             while (true)
             {
                 pipe.WaitForConnection();
