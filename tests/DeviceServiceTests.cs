@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Concurrent;
+using System.IO;
 using R13IScreenBox;
 using R13IService;
 using Xunit;
@@ -17,12 +19,16 @@ namespace Tests
             try
             {
                 BlockingCollection<uint> events = new BlockingCollection<uint>();
-                using (DevicesStatus status = new DevicesStatus(events.Add))
+                // A handler that throws must not use up the twelve event listeners.
+                using (DevicesStatus status = new DevicesStatus(code => { events.Add(code); throw new InvalidOperationException(); }))
                 {
-                    service.SendEvent(MainForm.BrightnessDown);
-                    uint code;
-                    Assert.True(events.TryTake(out code, 5000));
-                    Assert.Equal(MainForm.BrightnessDown, code);
+                    for (int i = 0; i < 13; i++)
+                    {
+                        service.SendEvent(MainForm.BrightnessDown);
+                        uint code;
+                        Assert.True(events.TryTake(out code, 5000));
+                        Assert.Equal(MainForm.BrightnessDown, code);
+                    }
                     Assert.Equal(0xAu, status.GetDevicesAttached());
                     Assert.True(status.GetDeviceState(DevicesStatus.Devices.Wireless));
                     Assert.False(status.GetDeviceState(DevicesStatus.Devices.GPS));
@@ -54,12 +60,13 @@ namespace Tests
         }
 
         [Fact]
-        public void WithNoServiceEveryAnswerIsZero()
+        public void WithNoServiceEveryCommandFails()
         {
-            DevicesStatus status = new DevicesStatus(null);
-            Assert.False(status.GetDeviceState(DevicesStatus.Devices.Wireless));
-            Assert.Equal(0u, status.GetDevicesAttached());
-            Assert.Equal(0u, new BatteryCalibration.DevicesStatus(null).SendPipeCommand(BatteryCalibration.DevicesStatus.PipeCmd.GetBatteryFCC, 1, 9));
+            Assert.Throws<IOException>(() => new DevicesStatus(code => { }));
+            Assert.Throws<IOException>(() => new DevicesStatus(null).GetDeviceState(DevicesStatus.Devices.Wireless));
+            BatteryCalibration.DevicesStatus battery = new BatteryCalibration.DevicesStatus(null);
+            Assert.Throws<IOException>(() => battery.SendPipeCommand(BatteryCalibration.DevicesStatus.PipeCmd.GetBatteryFCC, 1, 9));
+            battery.Dispose();
         }
     }
 }

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Windows;
 
 namespace BatteryCalibration
@@ -13,7 +14,15 @@ namespace BatteryCalibration
             DevicesStatus devicesStatus = new DevicesStatus(null);
             new ACDCMessageBox().ShowDialog();
             byte battery = (e.Args.Length > 0) ? byte.Parse(e.Args[0]) : (byte)9;
-            new Result(battery, devicesStatus).ShowDialog();
+            try
+            {
+                new Result(battery, devicesStatus).ShowDialog();
+            }
+            catch (IOException ex)
+            {
+                // The device service did not answer, so no capacity is shown or stored.
+                MessageBox.Show(ex.Message, "BatteryCalibration");
+            }
             // Result's OK exits the process; closing its window ends the program too.
             Shutdown();
         }

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.IO.Pipes;
 using System.Runtime.InteropServices;
 using System.Security.Principal;
@@ -79,8 +80,8 @@ namespace BatteryCalibration
             {
                 NotifyEvent += eventhander;
                 serverStreamList = new List<NamedPipeServerStream>();
-                // The service returns an ID that names this client's event pipe; with a failed
-                // call it is 0, giving "R13IEvent0".
+                // The service returns an ID that names this client's event pipe, e.g. 3 gives
+                // "R13IEvent3"; a failed call throws, so no pipe is made.
                 eventID = SendPipeCommand(PipeCmd.AddEvent, 0, 0);
                 pipeName = "R13IEvent" + eventID;
                 // create the server instances
@@ -116,25 +117,41 @@ namespace BatteryCalibration
                 // A short read leaves the remaining bytes 0 in the decoded value.
                 pipeServer.Read(message, 0, message.Length);
                 uint value = BitConverter.ToUInt32(message, 0);
-                if (NotifyEvent != null)
+                EventDelegate handler = NotifyEvent;
+                if (handler != null)
                 {
-                    NotifyEvent(value);
+                    handler(value);
                 }
-                serverStreamList.Remove(pipeServer);
+                lock (serverStreamList) serverStreamList.Remove(pipeServer);
                 pipeServer.Close();
                 pipeServer = null;
 
                 pipeServer = new NamedPipeServerStream(pipeName, PipeDirection.In,
                                 NamedPipeServerStream.MaxAllowedServerInstances, PipeTransmissionMode.Byte, PipeOptions.Asynchronous);
                 pipeServer.BeginWaitForConnection(WaitForConnectionCallBack, pipeServer);
-                serverStreamList.Add(pipeServer);
+                lock (serverStreamList) serverStreamList.Add(pipeServer);
             }
             catch (Exception ex)
             {
-                if (this.pipeServer != null)
+                // The failed instance is closed and, unless UninitialEvent has begun, replaced, so
+                // the listener count stays at twelve.
+                NamedPipeServerStream failed = (NamedPipeServerStream)iar.AsyncState;
+                failed.Dispose();
+                lock (serverStreamList)
                 {
-                    this.pipeServer.Dispose();
-                    this.pipeServer = null;
+                    if (NotifyEvent != null && serverStreamList.Remove(failed))
+                    {
+                        failed = new NamedPipeServerStream(pipeName, PipeDirection.In,
+                                        NamedPipeServerStream.MaxAllowedServerInstances, PipeTransmissionMode.Byte, PipeOptions.Asynchronous);
+                        try
+                        {
+                            failed.BeginWaitForConnection(WaitForConnectionCallBack, failed);
+                        }
+                        catch (Exception e)
+                        {
+                        }
+                        serverStreamList.Add(failed);
+                    }
                 }
             }
         }
@@ -146,10 +163,22 @@ namespace BatteryCalibration
         {
             NotifyEvent = null;
             // The event ID is truncated to a byte here, so only its low 8 bits reach the service.
-            SendPipeCommand(PipeCmd.RemoveEvent, (byte)eventID, 0);;
-            foreach (NamedPipeServerStream pipeServer in serverStreamList)
+            try
             {
-                pipeServer.Dispose();
+                SendPipeCommand(PipeCmd.RemoveEvent, (byte)eventID, 0);;
+            }
+            catch (IOException)
+            {
+                // With the service gone there is nothing to unregister; the pipes are closed all the same.
+            }
+            if (serverStreamList == null)
+                return;
+            lock (serverStreamList)
+            {
+                foreach (NamedPipeServerStream pipeServer in serverStreamList)
+                {
+                    pipeServer.Dispose();
+                }
             }
 
         }
@@ -164,8 +193,8 @@ namespace BatteryCalibration
         public uint SendPipeCommand(PipeCmd pipecmd, byte argu, byte data)
         {
             
-            // Any failure, including a connect timeout, returns 0, which callers cannot tell apart
-            // from a genuine 0 reply.
+            // Any failure, including a connect timeout, is thrown as an IOException, so it is never
+            // taken for a genuine 0 reply.
             try
             {
                 PipeCmdStruct packet = new PipeCmdStruct();
@@ -182,15 +211,17 @@ namespace BatteryCalibration
                 Marshal.FreeHGlobal(pStruct);//释放内存
 
                 // Open the named pipe
-                NamedPipeClientStream pipeClient =
+                using (NamedPipeClientStream pipeClient =
                     new NamedPipeClientStream(".", "R13ICommand", PipeDirection.InOut, PipeOptions.None,
-                        TokenImpersonationLevel.Impersonation);
-                // Waits only 5 ms for the service pipe before throwing.
-                pipeClient.Connect(5);
-                pipeClient.Write(cmdBytes, 0, iSize);
-                // The reply is read into the same buffer, so its size equals the packet size.
-                pipeClient.Read(cmdBytes, 0, iSize);
-                pipeClient.Close();
+                        TokenImpersonationLevel.Impersonation))
+                {
+                    // Waits only 5 ms for the service pipe before throwing.
+                    pipeClient.Connect(5);
+                    pipeClient.Write(cmdBytes, 0, iSize);
+                    // The reply is read into the same buffer, so its size equals the packet size.
+                    pipeClient.Read(cmdBytes, 0, iSize);
+                    pipeClient.Close();
+                }
                 // The first 4 bytes are taken as a little-endian reply; with a 4-byte enum plus
                 // two bytes the buffer is 8 bytes after padding.
                 returnvalue = BitConverter.ToUInt32(cmdBytes, 0);
@@ -198,7 +229,7 @@ namespace BatteryCalibration
             }
             catch (Exception ex)
             {
-                return 0;
+                throw new IOException("R13ICommand: " + ex.Message, ex);
             }
         }
         

@@ -24,7 +24,7 @@ namespace BatteryCalibration
             pb_CapacityPercent.Value = FCC;
             if (battery == 9)
             {
-                // A failed query stores 0 as the capacity.
+                // A failed query throws above, so nothing is stored then.
                 Properties.Settings.Default.PrimaryCapacity = (int)FCC;
                 Properties.Settings.Default.PrimaryDate = DateTime.Now;
                 Properties.Settings.Default.Save();

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Runtime.InteropServices;
 using System.Management;
 using System.Security.Cryptography;
@@ -20,6 +21,7 @@ namespace R13IScreenBox
         private EventDelegate notifyEventHandler;
         private UInt32 eventID;
         private List<NamedPipeServerStream> serverStreamList;
+        private readonly object listLock = new object();
         #endregion
 
         #region 公共成员
@@ -153,11 +155,12 @@ namespace R13IScreenBox
 
                 // UninitialEvent clears the handler first, so events that arrive during shutdown
                 // are dropped here.
-                if (notifyEventHandler != null)
+                EventDelegate handler = notifyEventHandler;
+                if (handler != null)
                 {
-                    notifyEventHandler(eventCode);
+                    handler(eventCode);
                 }
-                serverStreamList.Remove(pipeServer);
+                lock (listLock) serverStreamList.Remove(pipeServer);
                 pipeServer.Close();
                 pipeServer = null;
  
@@ -167,16 +170,30 @@ namespace R13IScreenBox
                 pipeServer = new NamedPipeServerStream(pipeName, PipeDirection.In, -1, PipeTransmissionMode.Byte, PipeOptions.Asynchronous);
 
                 pipeServer.BeginWaitForConnection(new AsyncCallback(WaitForConnectionCallBack), pipeServer);
-                serverStreamList.Add(pipeServer);
+                lock (listLock) serverStreamList.Add(pipeServer);
                 
             }
 
             catch (Exception e)
             {
-                if (pipeServer != null)
+                // The failed instance is closed and, unless UninitialEvent has begun, replaced, so
+                // the listener count stays at twelve.
+                NamedPipeServerStream failed = (NamedPipeServerStream)iar.AsyncState;
+                failed.Dispose();
+                lock (listLock)
                 {
-                    pipeServer.Dispose();
-                    pipeServer = null;
+                    if (notifyEventHandler != null && serverStreamList.Remove(failed))
+                    {
+                        failed = new NamedPipeServerStream(pipeName, PipeDirection.In, -1, PipeTransmissionMode.Byte, PipeOptions.Asynchronous);
+                        try
+                        {
+                            failed.BeginWaitForConnection(new AsyncCallback(WaitForConnectionCallBack), failed);
+                        }
+                        catch (Exception ex)
+                        {
+                        }
+                        serverStreamList.Add(failed);
+                    }
                 }
             }
         }
@@ -185,12 +202,22 @@ namespace R13IScreenBox
         {
             notifyEventHandler = null;
             // Only the low 8 bits of the event id are sent back to unregister it.
-            SendPipeCommand(PipeCmd.RemoveEvent,(byte)eventID,0);
             try
             {
-                foreach (NamedPipeServerStream pipestream in serverStreamList)
+                SendPipeCommand(PipeCmd.RemoveEvent,(byte)eventID,0);
+            }
+            catch (IOException)
+            {
+                // With the service gone there is nothing to unregister; the pipes are closed all the same.
+            }
+            try
+            {
+                lock (listLock)
                 {
-                    pipestream.Dispose();
+                    foreach (NamedPipeServerStream pipestream in serverStreamList)
+                    {
+                        pipestream.Dispose();
+                    }
                 }
 
             }
@@ -234,18 +261,22 @@ namespace R13IScreenBox
             try
             {
                 // Every command opens a new connection to the "R13ICommand" pipe and allows only 5
-                // ms to connect. Any failure leaves Ret at 0, so callers cannot tell a failed call
-                // from a real zero reply.
-                NamedPipeClientStream pipe = new NamedPipeClientStream(".", "R13ICommand", PipeDirection.InOut, PipeOptions.None, TokenImpersonationLevel.Impersonation);
-                pipe.Connect(5);
-                pipe.Write(arr, 0, len);
-                pipe.Read(arr, 0, len);
-                pipe.Close();
+                // ms to connect. Any failure is thrown as an IOException, so it is never taken for
+                // a real zero reply.
+                using (NamedPipeClientStream pipe = new NamedPipeClientStream(".", "R13ICommand", PipeDirection.InOut, PipeOptions.None, TokenImpersonationLevel.Impersonation))
+                {
+                    pipe.Connect(5);
+                    pipe.Write(arr, 0, len);
+                    pipe.Read(arr, 0, len);
+                    pipe.Close();
+                }
                 // Only the first 4 reply bytes are used, decoded in machine byte order.
                 Ret = BitConverter.ToUInt32(arr, 0);
             }
             catch (Exception ex)
-            { }
+            {
+                throw new IOException("R13ICommand: " + ex.Message, ex);
+            }
             return Ret;
         }
         
@@ -267,7 +298,7 @@ namespace R13IScreenBox
 
             UInt32 value = SendPipeCommand(PipeCmd.GetDeviceStatus, (byte)device, 0);
 
-            // Any nonzero reply means enabled. A failed call returns 0 and so reads as disabled.
+            // Any nonzero reply means enabled; a failed call throws.
             return Convert.ToBoolean(value);
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using R13IScreenBox.Properties;
 using WMISystem;
@@ -28,12 +29,22 @@ namespace R13IScreenBox
         {
             base.OnLoad(e);
             // Created once the window has a handle, so events can be handed to the UI thread.
-            devicesStatus = new DevicesStatus(DeviceEvent);
+            try
+            {
+                devicesStatus = new DevicesStatus(DeviceEvent);
+            }
+            catch (IOException ex)
+            {
+                // Without the device service no hotkey event can arrive.
+                MessageBox.Show(ex.Message, Text);
+                Close();
+            }
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
-            devicesStatus.Dispose();
+            if (devicesStatus != null)
+                devicesStatus.Dispose();
             base.OnFormClosed(e);
         }
 
