@@ -141,16 +141,16 @@ namespace BatteryCalibration
                 {
                     if (NotifyEvent != null && serverStreamList.Remove(failed))
                     {
-                        failed = new NamedPipeServerStream(pipeName, PipeDirection.In,
+                        NamedPipeServerStream listener = new NamedPipeServerStream(pipeName, PipeDirection.In,
                                         NamedPipeServerStream.MaxAllowedServerInstances, PipeTransmissionMode.Byte, PipeOptions.Asynchronous);
                         try
                         {
-                            failed.BeginWaitForConnection(WaitForConnectionCallBack, failed);
+                            listener.BeginWaitForConnection(WaitForConnectionCallBack, listener);
                         }
                         catch (Exception e)
                         {
                         }
-                        serverStreamList.Add(failed);
+                        serverStreamList.Add(listener);
                     }
                 }
             }

@@ -184,15 +184,15 @@ namespace R13IScreenBox
                 {
                     if (notifyEventHandler != null && serverStreamList.Remove(failed))
                     {
-                        failed = new NamedPipeServerStream(pipeName, PipeDirection.In, -1, PipeTransmissionMode.Byte, PipeOptions.Asynchronous);
+                        NamedPipeServerStream listener = new NamedPipeServerStream(pipeName, PipeDirection.In, -1, PipeTransmissionMode.Byte, PipeOptions.Asynchronous);
                         try
                         {
-                            failed.BeginWaitForConnection(new AsyncCallback(WaitForConnectionCallBack), failed);
+                            listener.BeginWaitForConnection(new AsyncCallback(WaitForConnectionCallBack), listener);
                         }
                         catch (Exception ex)
                         {
                         }
-                        serverStreamList.Add(failed);
+                        serverStreamList.Add(listener);
                     }
                 }
             }
