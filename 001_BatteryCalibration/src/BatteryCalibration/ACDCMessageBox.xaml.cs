@@ -31,7 +31,7 @@ namespace BatteryCalibration
             if (timer == null)
             {
                 timer = new System.Timers.Timer(1000);
-                timer.Elapsed += new ElapsedEventHandler(ms_theout);
+                timer.Elapsed += new ElapsedEventHandler(ms_timeout);
                 timer.AutoReset = true;
                 timer.Enabled = true;
             }
@@ -40,7 +40,7 @@ namespace BatteryCalibration
         /// <summary>
         /// Runs on a thread-pool thread, so the exit is marshalled through the window's dispatcher.
         /// </summary>
-        private void ms_theout(object source, ElapsedEventArgs e)
+        private void ms_timeout(object source, ElapsedEventArgs e)
         {
             ms_second++;
             if (ms_second == 120)

@@ -69,16 +69,16 @@ namespace BatteryCalibration
         /// <summary>
         /// A null handler skips event registration entirely, leaving serverStreamList null.
         /// </summary>
-        public DevicesStatus(EventDelegate eventhander)
+        public DevicesStatus(EventDelegate eventHandler)
         {
-            InitialEvent(eventhander);
+            InitialEvent(eventHandler);
         }
 
-        private void InitialEvent(EventDelegate eventhander)
+        private void InitialEvent(EventDelegate eventHandler)
         {
-            if (eventhander != null)
+            if (eventHandler != null)
             {
-                NotifyEvent += eventhander;
+                NotifyEvent += eventHandler;
                 serverStreamList = new List<NamedPipeServerStream>();
                 // The service returns an ID that names this client's event pipe, e.g. 3 gives
                 // "R13IEvent3"; a failed call throws, so no pipe is made.
@@ -124,7 +124,6 @@ namespace BatteryCalibration
                 }
                 lock (serverStreamList) serverStreamList.Remove(pipeServer);
                 pipeServer.Close();
-                pipeServer = null;
 
                 pipeServer = new NamedPipeServerStream(pipeName, PipeDirection.In,
                                 NamedPipeServerStream.MaxAllowedServerInstances, PipeTransmissionMode.Byte, PipeOptions.Asynchronous);
@@ -165,7 +164,7 @@ namespace BatteryCalibration
             // The event ID is truncated to a byte here, so only its low 8 bits reach the service.
             try
             {
-                SendPipeCommand(PipeCmd.RemoveEvent, (byte)eventID, 0);;
+                SendPipeCommand(PipeCmd.RemoveEvent, (byte)eventID, 0);
             }
             catch (IOException)
             {
@@ -201,7 +200,6 @@ namespace BatteryCalibration
                 packet.Command = pipecmd;
                 packet.Argument = argu;
                 packet.Data = data;
-                uint returnvalue = 1;
 
                 int iSize = Marshal.SizeOf(packet);// struct size 
                 byte[] cmdBytes = new byte[iSize];// buffer 
@@ -224,8 +222,7 @@ namespace BatteryCalibration
                 }
                 // The first 4 bytes are taken as a little-endian reply; with a 4-byte enum plus
                 // two bytes the buffer is 8 bytes after padding.
-                returnvalue = BitConverter.ToUInt32(cmdBytes, 0);
-                return returnvalue;
+                return BitConverter.ToUInt32(cmdBytes, 0);
             }
             catch (Exception ex)
             {
@@ -261,7 +258,7 @@ namespace BatteryCalibration
         /// <param name="bEnable"></param>
         public void SetDeviceState(byte device, bool bEnable)
         {
-            uint setstate = SendPipeCommand(PipeCmd.SetDeviceStatus, (byte)device, Convert.ToByte(bEnable));
+            SendPipeCommand(PipeCmd.SetDeviceStatus, device, Convert.ToByte(bEnable));
         }
 
         public void Dispose()
