@@ -69,48 +69,46 @@ namespace R13IScreenBox
             add
             {
 
-                EventDelegate tmp = notifyEventHandler;
-                EventDelegate tmp2;
+                EventDelegate current = notifyEventHandler;
+                EventDelegate original;
                 do
                 {
-                    tmp2 = tmp;
-                    EventDelegate tmp3 = (EventDelegate)Delegate.Combine(tmp2, value);
-                    tmp = System.Threading.Interlocked.CompareExchange<EventDelegate>(ref notifyEventHandler, tmp3, tmp2);
+                    original = current;
+                    current = System.Threading.Interlocked.CompareExchange<EventDelegate>(ref notifyEventHandler, (EventDelegate)Delegate.Combine(original, value), original);
                 }
-                while (tmp != tmp2);
+                while (current != original);
 
             }
             remove
             {
 
-                EventDelegate tmp = notifyEventHandler;
-                EventDelegate tmp2;
+                EventDelegate current = notifyEventHandler;
+                EventDelegate original;
                 do
                 {
-                    tmp2 = tmp;
-                    EventDelegate tmp3 = (EventDelegate)Delegate.Remove(tmp2, value);
-                    tmp = System.Threading.Interlocked.CompareExchange<EventDelegate>(ref notifyEventHandler, tmp3, tmp2);
+                    original = current;
+                    current = System.Threading.Interlocked.CompareExchange<EventDelegate>(ref notifyEventHandler, (EventDelegate)Delegate.Remove(original, value), original);
                 }
-                while (tmp != tmp2);
+                while (current != original);
             }
         }
         #endregion
 
         #region 构造函数
-        public DevicesStatus(EventDelegate eventhander)
+        public DevicesStatus(EventDelegate eventHandler)
         {
-            InitialEvent(eventhander);
+            InitialEvent(eventHandler);
         }
         #endregion
 
         #region 私有方法
-        private void InitialEvent(EventDelegate eventhander)
+        private void InitialEvent(EventDelegate eventHandler)
         {
             // With a null handler nothing is registered and no pipes are created, so
             // serverStreamList stays null.
-            if (eventhander != null)
+            if (eventHandler != null)
             {
-                this.NotifyEvent += eventhander;
+                this.NotifyEvent += eventHandler;
                 serverStreamList = new List<NamedPipeServerStream>();
                 // The service returns an id that names this client's event pipe. For example, an
                 // id of 3 gives "R13IEvent3".
@@ -162,7 +160,6 @@ namespace R13IScreenBox
                 }
                 lock (listLock) serverStreamList.Remove(pipeServer);
                 pipeServer.Close();
-                pipeServer = null;
  
                 
                 // Each handled connection is replaced by a fresh listening instance, which keeps
@@ -248,16 +245,15 @@ namespace R13IScreenBox
             cmdStruct.Command = pipecmd;
             cmdStruct.Argument = argu;
             cmdStruct.Data = data;
-            UInt32 Ret = 0;
             // With default sequential layout the struct is a 4-byte int enum plus two bytes,
             // padded to 8. The command is therefore 8 bytes, and the reply is read back into the
             // same 8-byte buffer.
             int len = Marshal.SizeOf(cmdStruct);
-            byte[] arr = new byte[len];
-            IntPtr i = Marshal.AllocHGlobal(len);
-            Marshal.StructureToPtr(cmdStruct, i, true);
-            Marshal.Copy(i, arr, 0, len);
-            Marshal.FreeHGlobal(i);
+            byte[] cmdBytes = new byte[len];
+            IntPtr pStruct = Marshal.AllocHGlobal(len);
+            Marshal.StructureToPtr(cmdStruct, pStruct, true);
+            Marshal.Copy(pStruct, cmdBytes, 0, len);
+            Marshal.FreeHGlobal(pStruct);
             try
             {
                 // Every command opens a new connection to the "R13ICommand" pipe and allows only 5
@@ -266,18 +262,17 @@ namespace R13IScreenBox
                 using (NamedPipeClientStream pipe = new NamedPipeClientStream(".", "R13ICommand", PipeDirection.InOut, PipeOptions.None, TokenImpersonationLevel.Impersonation))
                 {
                     pipe.Connect(5);
-                    pipe.Write(arr, 0, len);
-                    pipe.Read(arr, 0, len);
+                    pipe.Write(cmdBytes, 0, len);
+                    pipe.Read(cmdBytes, 0, len);
                     pipe.Close();
                 }
                 // Only the first 4 reply bytes are used, decoded in machine byte order.
-                Ret = BitConverter.ToUInt32(arr, 0);
+                return BitConverter.ToUInt32(cmdBytes, 0);
             }
             catch (Exception ex)
             {
                 throw new IOException("R13ICommand: " + ex.Message, ex);
             }
-            return Ret;
         }
         
         
