@@ -72,7 +72,7 @@ namespace Tests
         public void HotkeyEventsStepTheBrightnessAndShowTheLevelBar()
         {
             WMISystemClassTests.UseWmiData("[Win32_BIOS]\nReleaseDate=20190315000000.000000+000\n");
-            WMISystemClass.bErrWindow = false;
+            WMISystemClass.bErrorLogged = false;
             DeviceService service = new DeviceService(new string[0]);
             service.Start();
             try
@@ -80,7 +80,7 @@ namespace Tests
                 using (UiThread ui = new UiThread(() => new MainForm()))
                 {
                     service.SendEvent(MainForm.BrightnessUp);
-                    Assert.True(WaitFor(() => WMISystemClass.bErrWindow));
+                    Assert.True(WaitFor(() => WMISystemClass.bErrorLogged));
                     Assert.Null(VisiblePanel(ui));
 
                     WMISystemClassTests.UseWmiData("[WmiMonitorBrightness]\nCurrentBrightness:uint8=50\n"

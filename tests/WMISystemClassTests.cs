@@ -40,7 +40,7 @@ namespace Tests
         {
             UseWmiData("[Win32_BaseBoard]\nVersion=MB 2\n[Win32_BIOS]\nReleaseDate=20200102030405.000000+000\n"
                 + "[Win32_SystemEnclosure]\nVersion=BIOS 1.2\n[Win32_Battery]\nDeviceID=BAT7\nName=\n");
-            Assert.Equal("MB 2", WMISystemClass.WMIGetBaseBord());
+            Assert.Equal("MB 2", WMISystemClass.WMIGetBaseBoard());
             Assert.Equal("20200102", WMISystemClass.BIOSReleaseDate());
             Assert.Equal("BIOS 1.2", WMISystemClass.BIOSVersion());
             Assert.Equal("BAT7", WMISystemClass.BatterySN());

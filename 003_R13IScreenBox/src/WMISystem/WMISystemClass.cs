@@ -16,10 +16,10 @@ namespace WMISystem
         /// Logging of brightness errors is limited to the first failure; any later success clears
         /// the flag.
         /// </summary>
-        public static bool bErrWindow = false;
+        public static bool bErrorLogged = false;
 
         //*****WMI 主板版本
-       public static string WMIGetBaseBord()
+       public static string WMIGetBaseBoard()
         {
             try
             {
@@ -28,9 +28,9 @@ namespace WMISystem
 
                 // The last board's Version wins. If there are no rows or the query fails, the
                 // previous static value is returned.
-                foreach (ManagementObject wmi_HD in searcher.Get())
+                foreach (ManagementObject queryObj in searcher.Get())
                 {
-                    Version = (string)wmi_HD["Version"];
+                    Version = (string)queryObj["Version"];
 
                 }
             }
@@ -47,24 +47,24 @@ namespace WMISystem
                    byte Value = 0x00;
             try
             {
-                System.Management.ManagementObjectSearcher searcher =
-                    new System.Management.ManagementObjectSearcher("root\\WMI", "SELECT * FROM WmiMonitorBrightness");
+                ManagementObjectSearcher searcher =
+                    new ManagementObjectSearcher("root\\WMI", "SELECT * FROM WmiMonitorBrightness");
                 foreach (ManagementObject queryObj in searcher.Get())
                 {
                     // The last monitor instance's value wins; the result is 0 when no instance
                     // exists.
-                    Value = ((byte)queryObj["CurrentBrightness"]);
+                    Value = (byte)queryObj["CurrentBrightness"];
                 }
-                bErrWindow = false;
+                bErrorLogged = false;
                 return Value;
             }
             catch (ManagementException ex)
             {
-                if (!bErrWindow)
+                if (!bErrorLogged)
                 {
 
                     Console.WriteLine("GetBrightness(error code): {0:X}", ex.ErrorCode);
-                    bErrWindow = true;
+                    bErrorLogged = true;
                     GC.Collect();
                 }
             }
@@ -83,15 +83,15 @@ namespace WMISystem
                 inputParameters["Timeout"] = timeout;
                 inputParameters["Brightness"] = Brightness;
                 returnObj.InvokeMethod("WmiSetBrightness", inputParameters, null);
-                bErrWindow = false;
+                bErrorLogged = false;
             }
             catch (ManagementException e)
             {
-                if (!bErrWindow)
+                if (!bErrorLogged)
                 {
 
                     Console.WriteLine("SetBrightness(error code): {0:X}", e.ErrorCode);
-                    bErrWindow = true;
+                    bErrorLogged = true;
                     GC.Collect();
                 }
             }
@@ -155,8 +155,8 @@ namespace WMISystem
             {
                 // The instance argument is appended directly, e.g. 2 gives "ACPI\PNP0C14\0_2".
                 ManagementObject returnObj = new ManagementObject("root\\WMI", "AcpiTest_MULong.InstanceName='ACPI\\PNP0C14\\0_" + instance + "'", null);
-                ManagementBaseObject inParams = returnObj.InvokeMethod("GetULong", null, null);
-                return Convert.ToUInt32(inParams["Data"]);
+                ManagementBaseObject outParams = returnObj.InvokeMethod("GetULong", null, null);
+                return Convert.ToUInt32(outParams["Data"]);
             }
             catch (ManagementException e)
             {
@@ -172,11 +172,11 @@ namespace WMISystem
             {
                 ManagementObjectSearcher searcher =
                     new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_Battery");
-                foreach (ManagementObject wmi_HD in searcher.Get())
+                foreach (ManagementObject queryObj in searcher.Get())
                 {
                      // Only the first battery is reported; the result is "N/A" when there is no
                      // battery.
-                     return Convert.ToString(wmi_HD["DeviceID"].ToString()); 
+                     return queryObj["DeviceID"].ToString(); 
                      
                 }
             }
@@ -196,11 +196,11 @@ namespace WMISystem
             {
                 ManagementObjectSearcher searcher =
                     new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_Battery");
-                foreach (ManagementObject wmi_HD in searcher.Get())
+                foreach (ManagementObject queryObj in searcher.Get())
                 {
                     // An empty Name also yields "N/A".
-                    if (wmi_HD["Name"].ToString().CompareTo("") != 0)
-                        return Convert.ToString(wmi_HD["Name"]);
+                    if (queryObj["Name"].ToString().CompareTo("") != 0)
+                        return Convert.ToString(queryObj["Name"]);
                     else
                         return "N/A";
                 }
@@ -218,12 +218,12 @@ namespace WMISystem
             {
                 ManagementObjectSearcher searcher =
                     new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_BIOS");
-                foreach (ManagementObject wmi_HD in searcher.Get())
+                foreach (ManagementObject queryObj in searcher.Get())
                 {
                     // Keeps the first 8 characters of the WMI datetime string (yyyymmdd). Strings
                     // shorter than 8 throw ArgumentOutOfRangeException, which this catch does not
                     // handle.
-                    return Convert.ToString(wmi_HD["ReleaseDate"]).Remove(8);
+                    return Convert.ToString(queryObj["ReleaseDate"]).Remove(8);
 
                 }
             }
@@ -240,11 +240,11 @@ namespace WMISystem
             {
                 ManagementObjectSearcher searcher =
                     new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_SystemEnclosure");
-                foreach (ManagementObject wmi_HD in searcher.Get())
+                foreach (ManagementObject queryObj in searcher.Get())
                 {
                     // Read from Win32_SystemEnclosure.Version, not from Win32_BIOS; only the first
                     // enclosure is used.
-                    return Convert.ToString(wmi_HD["Version"]);
+                    return Convert.ToString(queryObj["Version"]);
 
                 }
             }
