@@ -16,7 +16,7 @@ namespace R13IScreenBox
         public const uint BrightnessUp = 1;
         public const uint BrightnessDown = 2;
         public static bool PressKey = false;
-        public static Image img = Resources.Background, img2 = Resources.R13H_OSD;
+        public static Image backgroundImage = Resources.Background, levelImage = Resources.R13H_OSD;
         private ScreenBoxPanel screenBoxPanel = new ScreenBoxPanel();
         private DevicesStatus devicesStatus;
 

@@ -1,8 +1,5 @@
 using System;
 using System.Windows.Forms;
-using R13IScreenBox.Properties;
-using R13IScreenBox;
-using WMISystem;
 
 namespace R13IScreenBox
 {

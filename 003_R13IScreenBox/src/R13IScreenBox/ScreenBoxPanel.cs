@@ -14,7 +14,8 @@ namespace R13IScreenBox
     {
         /// <summary>
         /// These fields are static and are read by paint code. iPos is the fill width in pixels (0
-        /// to 435); YOffset and YOffsetFill pick the source row in MainForm.img and MainForm.img2.
+        /// to 435); YOffset and YOffsetFill pick the source row in MainForm.backgroundImage and
+        /// MainForm.levelImage.
         /// </summary>
         public static Rectangle DestRect = new Rectangle(0, 0, 435, 26);
         public static int iPos = 435-393;
@@ -41,7 +42,7 @@ namespace R13IScreenBox
                 // redrawn until new values are set.
                 iPos = 435;
                 YOffset = 260;
-                YOffsetFill = 260; ;
+                YOffsetFill = 260;
                 this.Refresh();
                 this.Hide();
             }
@@ -81,10 +82,10 @@ namespace R13IScreenBox
             if (Mute == false)
             {
                 Rectangle DestRect = new Rectangle(0, YOffset, 435, 26);
-                // The width of iPos crops img2, so the visible bar length equals the level.
+                // The width of iPos crops levelImage, so the visible bar length equals the level.
                 Rectangle DestRect2 = new Rectangle(0, YOffsetFill, iPos, 25);
-                e.Graphics.DrawImage(MainForm.img, 0, 0, DestRect, GraphicsUnit.Pixel);
-                e.Graphics.DrawImage(MainForm.img2, 0, 0, DestRect2, GraphicsUnit.Pixel);
+                e.Graphics.DrawImage(MainForm.backgroundImage, 0, 0, DestRect, GraphicsUnit.Pixel);
+                e.Graphics.DrawImage(MainForm.levelImage, 0, 0, DestRect2, GraphicsUnit.Pixel);
             }
             else
             {
@@ -94,16 +95,16 @@ namespace R13IScreenBox
                 {
                     Rectangle DestRect = new Rectangle(0, YOffset, 435, 26);
                     Rectangle DestRect2 = new Rectangle(24, 1 + YOffsetFill, iPos - 24, 26);
-                    e.Graphics.DrawImage(MainForm.img, 0, 0, DestRect, GraphicsUnit.Pixel);
-                    e.Graphics.DrawImage(MainForm.img2, 24, 1, DestRect2, GraphicsUnit.Pixel);
+                    e.Graphics.DrawImage(MainForm.backgroundImage, 0, 0, DestRect, GraphicsUnit.Pixel);
+                    e.Graphics.DrawImage(MainForm.levelImage, 24, 1, DestRect2, GraphicsUnit.Pixel);
                     Mute = false;
                 }
                 else
                 {
                     Rectangle DestRect = new Rectangle(0, YOffset, 435, 26);
                     Rectangle DestRect2 = new Rectangle(24, YOffsetFill, iPos - 24, 25);
-                    e.Graphics.DrawImage(MainForm.img, 0, 0, DestRect, GraphicsUnit.Pixel);
-                    e.Graphics.DrawImage(MainForm.img2, 24, 0, DestRect2, GraphicsUnit.Pixel);
+                    e.Graphics.DrawImage(MainForm.backgroundImage, 0, 0, DestRect, GraphicsUnit.Pixel);
+                    e.Graphics.DrawImage(MainForm.levelImage, 24, 0, DestRect2, GraphicsUnit.Pixel);
                     Mute = false;
                 }
             }
@@ -114,7 +115,7 @@ namespace R13IScreenBox
         {
             iPos = 435;
             YOffset = 260;
-            YOffsetFill = 260; ;
+            YOffsetFill = 260;
             this.Refresh();
             this.Visible = false;
         }
